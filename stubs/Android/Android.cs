@@ -43,7 +43,7 @@ namespace Android.Content.Res
 
 namespace Android.Content.PM
 {
-	public enum ScreenOrientation { Unspecified = -1, Portrait = 1 }
+	public enum ScreenOrientation { Portrait = 1 }
 
 	[Flags]
 	public enum ConfigChanges { Orientation = 0x80, ScreenSize = 0x400 }

@@ -73,7 +73,6 @@ namespace TAKUZU.Tests {
 			await page.Jouer ();
 
 			Assert.True (page.Vue<View> ("GridPage1").IsVisible);
-			Assert.Equal ("00:00:00", page.Vue<Label> ("lbltime").Text);
 			Assert.True (App.DemarreChrono);
 			var cases = page.Cases ();
 			Assert.Equal (36, cases.Count);
@@ -192,12 +191,17 @@ namespace TAKUZU.Tests {
 		}
 
 		[Fact]
-		public async Task Chrono_CompteChaqueSeconde ()
+		public async Task Chrono_CompteChaqueSeconde_RepartDeZero ()
 		{
 			var page = Lanceur.Demarrer ();
+			var chrono = page.Vue<Label> ("lbltime");
 			await page.Jouer ();
 
-			await Lanceur.Attendre (() => page.Vue<Label> ("lbltime").Text == "00:00:02");
+			await Lanceur.Attendre (() => chrono.Text == "00:00:02");
+			page.Taper ("BtnMenu");
+			await page.Jouer ();
+			// GO attend une seconde: le chrono, remis à zéro, a pu compter une fois.
+			Assert.Contains (chrono.Text, new[] { "00:00:00", "00:00:01" });
 		}
 
 		[Fact]
