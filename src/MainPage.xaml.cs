@@ -208,6 +208,8 @@ namespace TAKUZU
 
 			var requestbuider = new AdRequest.Builder();
 			AverBanner.LoadAd(requestbuider.Build());
+			// The interstitial takes time to load, so each one is loaded ahead of the time it is shown.
+			mInterstitialAd.LoadAd(new AdRequest.Builder().Build());
 
 			RbNiveau2.Active = true;
 
@@ -254,6 +256,10 @@ namespace TAKUZU
 						grilleligne.Add(chnColonnes);
 						grilleEliminee.Add(Convert.ToInt16(i + 1));
 					}
+					if (!chnLignes.Contains(" "))
+					{
+						grillecolonne.Add(chnLignes);
+					}
 				}
 				// Verifie le test des lignes
 				if (grilleligne.Count > 0)
@@ -275,7 +281,7 @@ namespace TAKUZU
 				{
 					for (short i = 0; i <= grillecolonne.Count - 1; i++)
 					{
-						if ((grillecolonne[i].Contains("000") || grillecolonne.Contains("111") || (Comptagechaine("0", grillecolonne[i]) > taille / 2)) || (Comptagechaine("1", grillecolonne[i]) > taille / 2))
+						if ((grillecolonne[i].Contains("000") || grillecolonne[i].Contains("111") || (Comptagechaine("0", grillecolonne[i]) > taille / 2)) || (Comptagechaine("1", grillecolonne[i]) > taille / 2))
 						{
 							if (param == 1)
 							{
@@ -306,9 +312,9 @@ namespace TAKUZU
 				{
 					for (short i = 0; i <= grillecolonne.Count - 2; i++)
 					{
-						for (short j = Convert.ToInt16(i + 1); j < grillecolonne.Count - 1; j++)
+						for (short j = Convert.ToInt16(i + 1); j <= grillecolonne.Count - 1; j++)
 						{
-							if ((grillecolonne[i] == grillecolonne[i + 1] && param == 1))
+							if ((grillecolonne[i] == grillecolonne[j] && param == 1))
 							{
 								reussi = false;
 								break;
@@ -469,14 +475,14 @@ namespace TAKUZU
 					// The pool of patterns is rebuilt on every attempt because earlier attempts
 					// removed entries from it.
 					Initialisecombinaisons();
-					rndigit = Convert.ToInt16(alea.Next(0, combinaisons.Count - 1));
+					rndigit = Convert.ToInt16(alea.Next(0, combinaisons.Count));
 					lignes.Add(combinaisons[rndigit]);
 					// A drawn pattern is removed from the pool, so no two rows can be equal. Only
 					// the columns need a duplicate check later.
 					combinaisons.RemoveAt(rndigit);
 					// The first two rows are taken without a column check. Two rows cannot form
 					// three in a column or exceed half the column.
-					rndigit = Convert.ToInt16(alea.Next(0, combinaisons.Count - 1));
+					rndigit = Convert.ToInt16(alea.Next(0, combinaisons.Count));
 					lignes.Add(combinaisons[rndigit]);
 					combinaisons.RemoveAt(rndigit);
 					raz = false;
@@ -500,7 +506,7 @@ namespace TAKUZU
 						incorrectes.Clear();
 						do
 						{
-							rndigit = Convert.ToInt16(alea.Next(0, combinaisons.Count - 1));
+							rndigit = Convert.ToInt16(alea.Next(0, combinaisons.Count));
 							if (Test8colonnes(combinaisons[rndigit]))
 							{
 								lignes.Add(combinaisons[rndigit]);
@@ -600,7 +606,7 @@ namespace TAKUZU
 				alea = new Random();
 				for (short i = 0; i <= Convert.ToInt16(nbCaseVide - 1); i++)
 				{
-					rndigit = Convert.ToInt16(alea.Next(0, casesaleatoires.Count - 1));
+					rndigit = Convert.ToInt16(alea.Next(0, casesaleatoires.Count));
 					casesjeu[casesaleatoires[rndigit]].LeText = " ";
 					// Blanked cells are the only ones marked not fixed, so they are the only ones
 					// the player can select and the only ones Solution refills.
@@ -784,8 +790,8 @@ namespace TAKUZU
                     // ad itself.
                     if (CompPub == PubTime)
                     {
-                        mInterstitialAd.LoadAd(new AdRequest.Builder().Build());
                         mInterstitialAd.Show();
+                        mInterstitialAd.LoadAd(new AdRequest.Builder().Build());
                     }
                     if (CompPub == PubTime) { CompPub = 0; }
                 }
@@ -991,10 +997,12 @@ namespace TAKUZU
 			Byte cmptunRow = 0;
 			Byte cmptZeroCol = 0;
 			Byte cmptunCol = 0;
+			var valeursColmn = new List<string>();
+			var valeursRow = new List<string>();
 
             // For each index i, this collects the cells whose i field equals it and, separately,
             // the cells whose j field equals it. Each group is then checked for three equal digits
-            // side by side and for equal counts.
+            // side by side, for equal counts and against the earlier groups of its kind.
             for (byte i = 0; i <= taille - 1; i++)
 			{
 				foreach (Carre item in CanvasJeu.Children)
@@ -1033,6 +1041,9 @@ namespace TAKUZU
 				if (strValeurRow.IndexOf("111") >= 0) { blnEsPair = true; }
 				if (strValeurRow.IndexOf("000") >= 0) { blnEsPair = true; }
 				if (cmptZeroCol != cmptunCol) { blnEsPair = true; }
+				if (valeursColmn.Contains(strValeurColmn) || valeursRow.Contains(strValeurRow)) { blnEsPair = true; }
+				valeursColmn.Add(strValeurColmn);
+				valeursRow.Add(strValeurRow);
 				// The counters and strings are reset so that each index is judged on its own
 				// cells.
 				cmptZeroRow = 0;
@@ -1075,8 +1086,8 @@ namespace TAKUZU
 		/// <param name="e"></param>
 		private async void BtnNewGrid_Cliquer(object sender, EventArgs e)
 		{
-			mInterstitialAd.LoadAd(new AdRequest.Builder().Build());
 			mInterstitialAd.Show();
+			mInterstitialAd.LoadAd(new AdRequest.Builder().Build());
 			CompPub = 0;
             // A running game asks for confirmation through the Yes/No panel first. Otherwise a new
             // grid is built at once.
@@ -1116,8 +1127,8 @@ namespace TAKUZU
 			// Asking for the solution is only offered while the clock is running, that is, while a
 			// game is still being played.
 			if (!App.DemarreChrono) { return; }
-			mInterstitialAd.LoadAd(new AdRequest.Builder().Build());
 			mInterstitialAd.Show();
+			mInterstitialAd.LoadAd(new AdRequest.Builder().Build());
 			CompPub = 0;
 			// 'S' and 'N' tell BtnYes_Cliquer which action to confirm. The initial 'C' matches
 			// neither, so Yes does nothing until one of them is set.
@@ -1201,8 +1212,9 @@ namespace TAKUZU
 		private void BtnReteur_Cliquer(object sender, EventArgs e)
 		{
 			// A size picked before pressing return is dropped, so it never takes effect later
-			// through GestionNiveauTailleGrille.
+			// through GestionNiveauTailleGrille. Its font size goes back to the one of the grid shown.
 			TailleProvisoir = 0;
+			taillePolice = casesjeu[0].TailePolice;
 			PageMenu.IsVisible = false;
 			GridPage1.IsVisible = true;
 		}

@@ -1,5 +1,6 @@
 // Stand-in for Google Mobile Ads (Android.Gms.Ads), an ad service that is not rebuilt: it shows no
-// ad, and writes a line to standard output when a banner loads and when an interstitial is shown.
+// ad, and writes a line to standard output when a banner loads and when a loaded interstitial is
+// shown.
 using System;
 
 namespace Android.Gms.Ads
@@ -42,10 +43,23 @@ namespace Android.Gms.Ads
 
 		public InterstitialAd (Android.Content.Context context) { }
 
-		public void LoadAd (AdRequest request) { }
+		bool charge;
 
+		/// <summary>
+		/// Like the real one, the ad is ready only some time after the call.
+		/// </summary>
+		public void LoadAd (AdRequest request)
+		{
+			System.Threading.Tasks.Task.Delay (100).ContinueWith (_ => charge = true);
+		}
+
+		/// <summary>
+		/// Shows the loaded ad, once; with none ready, nothing is shown.
+		/// </summary>
 		public void Show ()
 		{
+			if (!charge) { return; }
+			charge = false;
 			Console.WriteLine ($"Interstitial shown: {AdUnitId}");
 		}
 	}

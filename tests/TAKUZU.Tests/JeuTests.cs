@@ -132,6 +132,15 @@ namespace TAKUZU.Tests {
 			page.Taper ("BtnGomme");
 			Assert.False (resultat.IsVisible);
 
+			// Autant de 0 que de 1, jamais trois côte à côte, mais des lignes et des colonnes identiques.
+			var active = page.Cases ().Single (c => c.Active);
+			foreach (var carre in page.Cases ())
+				carre.LeText = (carre.i + carre.j / 2) % 2 == 0 ? "0" : "1";
+			page.Taper (active.LeText == "0" ? "Btn0" : "Btn1");
+			Assert.Equal ("Grid is not correct", resultat.Text);
+			foreach (var carre in page.Cases ().Where (c => c.Fixe))
+				carre.LeText = carre.S;
+
 			Remplir (page, "MyBtnMagic");
 			Assert.Equal ("Correct's grid", resultat.Text);
 			Assert.False (page.Vue<View> ("GrilleClavier").IsVisible);
