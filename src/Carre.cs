@@ -15,7 +15,7 @@ namespace TAKUZU {
 		public string Nom;
 		public byte i, j;
 		public bool Active;
-		public string S=" ";
+		public string Solution=" ";
 		public bool Fixe = true;
 		public event EventHandler Cliquer;
 

@@ -118,10 +118,10 @@ namespace TAKUZU
 						casesjeu[j].LeText = lignes[i].Substring(un, 1);
 						casesjeu[j].i = i;
 						casesjeu[j].j = un;
-						// S keeps the solved digit for the cell. The blanking in Determinecasejeu
-						// only clears LeText, so Solution and the magic button can still read the
-						// answer from S.
-						casesjeu[j].S = lignes[i].Substring(un, 1);
+						// Solution keeps the solved digit for the cell. The blanking in
+						// Determinecasejeu only clears LeText, so the solution button and the magic
+						// button can still read the answer.
+						casesjeu[j].Solution = lignes[i].Substring(un, 1);
 						casesjeu[j].TailePolice = taillePolice;
 						// Each call of Initialisegrille creates new Carre objects, so this handler
 						// is attached once per cell of the current grid.
@@ -198,16 +198,16 @@ namespace TAKUZU
 
 			EcrireMessageInfo();
 
-			var AverBanner = new AdView(Forms.Context)
+			var banniere = new AdView(Forms.Context)
 			{
 				AdUnitId= "YOUR_BANNER_AD_UNIT_ID",
 				AdSize = AdSize.Banner
 			};
 			
-			GridPub.Children.Add(AverBanner);
+			GridPub.Children.Add(banniere);
 
 			var requestbuider = new AdRequest.Builder();
-			AverBanner.LoadAd(requestbuider.Build());
+			banniere.LoadAd(requestbuider.Build());
 			// The interstitial takes time to load, so each one is loaded ahead of the time it is shown.
 			mInterstitialAd.LoadAd(new AdRequest.Builder().Build());
 
@@ -242,23 +242,23 @@ namespace TAKUZU
 					{
                         if (param == 1)
 						{
-							chnColonnes += casesjeu[i * taille + j].LeText;
-							chnLignes += casesjeu[i + j * taille].LeText;
+							chnLignes += casesjeu[i * taille + j].LeText;
+							chnColonnes += casesjeu[i + j * taille].LeText;
 						}
 						else
 						{
-							chnColonnes += grille[i * taille + j];
-							chnLignes += grille[i + j * taille];
+							chnLignes += grille[i * taille + j];
+							chnColonnes += grille[i + j * taille];
 						}
-					}
-					if (!chnColonnes.Contains(" "))
-					{
-						grilleligne.Add(chnColonnes);
-						grilleEliminee.Add(Convert.ToInt16(i + 1));
 					}
 					if (!chnLignes.Contains(" "))
 					{
-						grillecolonne.Add(chnLignes);
+						grilleligne.Add(chnLignes);
+						grilleEliminee.Add(Convert.ToInt16(i + 1));
+					}
+					if (!chnColonnes.Contains(" "))
+					{
+						grillecolonne.Add(chnColonnes);
 					}
 				}
 				// Verifie le test des lignes
@@ -356,7 +356,7 @@ namespace TAKUZU
 						carre.Nom = "Case" + i + j;
 						carre.BtnDisponible = true;
 						carre.LeText = " ";
-						carre.S = " ";
+						carre.Solution = " ";
 						casesjeu.Add(carre);
 						// Grid.Children.Add takes the column first and then the row, so the square
 						// at casesjeu index i * taille + j is placed in column i, row j.
@@ -400,7 +400,7 @@ namespace TAKUZU
 		/// </summary>
 		/// <param name="nvligne"></param>
 		/// <returns></returns>
-		private bool Test8colonnes(string nvligne)
+		private bool TestColonnes(string nvligne)
 		{
 			bool reussi = true;
 			try
@@ -507,7 +507,7 @@ namespace TAKUZU
 						do
 						{
 							rndigit = Convert.ToInt16(alea.Next(0, combinaisons.Count));
-							if (Test8colonnes(combinaisons[rndigit]))
+							if (TestColonnes(combinaisons[rndigit]))
 							{
 								lignes.Add(combinaisons[rndigit]);
 								combinaisons.RemoveAt(rndigit);
@@ -639,9 +639,9 @@ namespace TAKUZU
 		/// <param name="x"></param>
 		private void PlacerValeur(string x)
 		{
-			// Despite its name, this flag becomes true when at least one blank cell remains. The
-			// grid is checked only once no cell is blank.
-			bool nonvide = false;
+			// This flag becomes true when at least one blank cell remains. The grid is checked
+			// only once no cell is blank.
+			bool caseVide = false;
 			try
 			{
 				foreach (Carre ss in CanvasJeu.Children)
@@ -654,10 +654,10 @@ namespace TAKUZU
 					}
 					if (Convert.ToString(ss.LeText) == " ")
 					{
-						nonvide = true;
+						caseVide = true;
 					}
 				}
-				if (!nonvide)
+				if (!caseVide)
 				{
 					// VeriferLaGrille returns true when a rule is broken, so a false result means
 					// the grid is correct.
@@ -992,7 +992,7 @@ namespace TAKUZU
 		{
 			string strValeurColmn = string.Empty;
 			string strValeurRow = string.Empty;
-			bool blnEsPair = false;
+			bool blnErreur = false;
 			Byte cmptZeroRow = 0;
 			Byte cmptunRow = 0;
 			Byte cmptZeroCol = 0;
@@ -1009,7 +1009,7 @@ namespace TAKUZU
 				{
 					if (item.i == i)
 					{
-						strValeurColmn += item.LeText;
+						strValeurRow += item.LeText;
 						// Any text other than "0" is counted as a one. Once the grid is full the
 						// only texts are "0" and "1".
 						if (item.LeText == "0")
@@ -1023,7 +1023,7 @@ namespace TAKUZU
 					}
 					if (item.j == i)
 					{
-						strValeurRow += item.LeText;
+						strValeurColmn += item.LeText;
 						if (item.LeText == "0")
                         {
 							cmptZeroCol = System.Convert.ToByte(cmptZeroCol + 1);
@@ -1034,14 +1034,14 @@ namespace TAKUZU
 						}
 					}
 				}
-				if (strValeurColmn.IndexOf("111") >= 0) { blnEsPair = true; }
-				if (strValeurColmn.IndexOf("000") >= 0) { blnEsPair = true; }
-				if (cmptZeroRow != cmptunRow) { blnEsPair = true; }
+				if (strValeurRow.IndexOf("111") >= 0) { blnErreur = true; }
+				if (strValeurRow.IndexOf("000") >= 0) { blnErreur = true; }
+				if (cmptZeroRow != cmptunRow) { blnErreur = true; }
 
-				if (strValeurRow.IndexOf("111") >= 0) { blnEsPair = true; }
-				if (strValeurRow.IndexOf("000") >= 0) { blnEsPair = true; }
-				if (cmptZeroCol != cmptunCol) { blnEsPair = true; }
-				if (valeursColmn.Contains(strValeurColmn) || valeursRow.Contains(strValeurRow)) { blnEsPair = true; }
+				if (strValeurColmn.IndexOf("111") >= 0) { blnErreur = true; }
+				if (strValeurColmn.IndexOf("000") >= 0) { blnErreur = true; }
+				if (cmptZeroCol != cmptunCol) { blnErreur = true; }
+				if (valeursRow.Contains(strValeurRow) || valeursColmn.Contains(strValeurColmn)) { blnErreur = true; }
 				valeursColmn.Add(strValeurColmn);
 				valeursRow.Add(strValeurRow);
 				// The counters and strings are reset so that each index is judged on its own
@@ -1054,7 +1054,7 @@ namespace TAKUZU
 				strValeurRow = "";
 			}
 			// True means at least one rule is broken.
-			return blnEsPair;
+			return blnErreur;
 		}
 		#endregion
 		#region "Gestion boutons"
@@ -1156,7 +1156,7 @@ namespace TAKUZU
 					ss.Fixe = true;
 					// Only the cells the player could edit are rewritten with the stored solution
 					// digit, and they are locked afterwards.
-					ss.LeText = ss.S;
+					ss.LeText = ss.Solution;
 				}
 			}
 			ImgVoirSolution.IsEnabled = false;
@@ -1232,7 +1232,7 @@ namespace TAKUZU
 				{
 					// The value goes through PlacerValeur, so filling the last blank cell this way
 					// still triggers the grid check.
-					PlacerValeur(ss.S);
+					PlacerValeur(ss.Solution);
 				}
 			}
 		}

@@ -77,9 +77,9 @@ namespace TAKUZU.Tests {
 			var cases = page.Cases ();
 			Assert.Equal (36, cases.Count);
 			Assert.Equal (18, cases.Count (c => c.LeText == " " && !c.Fixe));
-			Assert.All (cases.Where (c => c.Fixe), c => Assert.Equal (c.S, c.LeText));
-			var lignes = Enumerable.Range (0, 6).Select (n => string.Concat (cases.Where (c => c.i == n).OrderBy (c => c.j).Select (c => c.S)));
-			var colonnes = Enumerable.Range (0, 6).Select (n => string.Concat (cases.Where (c => c.j == n).OrderBy (c => c.i).Select (c => c.S)));
+			Assert.All (cases.Where (c => c.Fixe), c => Assert.Equal (c.Solution, c.LeText));
+			var lignes = Enumerable.Range (0, 6).Select (n => string.Concat (cases.Where (c => c.i == n).OrderBy (c => c.j).Select (c => c.Solution)));
+			var colonnes = Enumerable.Range (0, 6).Select (n => string.Concat (cases.Where (c => c.j == n).OrderBy (c => c.i).Select (c => c.Solution)));
 			foreach (var suite in new[] { lignes.ToList (), colonnes.ToList () }) {
 				Assert.Equal (6, suite.Distinct ().Count ());
 				Assert.All (suite, s => Assert.Equal (3, s.Count (ch => ch == '0')));
@@ -113,7 +113,7 @@ namespace TAKUZU.Tests {
 			page.Taper ("BtnGomme");
 			Assert.Equal (" ", vides[1].LeText);
 			page.Taper ("MyBtnMagic");
-			Assert.Equal (vides[1].S, vides[1].LeText);
+			Assert.Equal (vides[1].Solution, vides[1].LeText);
 		}
 
 		[Fact]
@@ -139,7 +139,7 @@ namespace TAKUZU.Tests {
 			page.Taper (active.LeText == "0" ? "Btn0" : "Btn1");
 			Assert.Equal ("Grid is not correct", resultat.Text);
 			foreach (var carre in page.Cases ().Where (c => c.Fixe))
-				carre.LeText = carre.S;
+				carre.LeText = carre.Solution;
 
 			Remplir (page, "MyBtnMagic");
 			Assert.Equal ("Correct's grid", resultat.Text);
@@ -164,7 +164,7 @@ namespace TAKUZU.Tests {
 
 			page.Taper ("ImgVoirSolution");
 			page.Cliquer ("BtnYes");
-			Assert.All (page.Cases (), c => Assert.Equal (c.S, c.LeText));
+			Assert.All (page.Cases (), c => Assert.Equal (c.Solution, c.LeText));
 			Assert.All (page.Cases (), c => Assert.True (c.Fixe));
 			Assert.False (page.Vue<View> ("GrilleClavier").IsVisible);
 			Assert.False (App.DemarreChrono);
