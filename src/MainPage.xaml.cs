@@ -126,7 +126,7 @@ namespace TAKUZU
 						// Each call of Initialisegrille creates new Carre objects, so this handler
 						// is attached once per cell of the current grid.
 						casesjeu[j].Cliquer += CliquerSurCarre;
-						grille[j] = Convert.ToString(casesjeu[j].LeText);
+						grille[j] = casesjeu[j].LeText;
 					}
 				}
 			}
@@ -206,8 +206,7 @@ namespace TAKUZU
 			
 			GridPub.Children.Add(banniere);
 
-			var requestbuider = new AdRequest.Builder();
-			banniere.LoadAd(requestbuider.Build());
+			banniere.LoadAd(new AdRequest.Builder().Build());
 			// The interstitial takes time to load, so each one is loaded ahead of the time it is shown.
 			mInterstitialAd.LoadAd(new AdRequest.Builder().Build());
 
@@ -231,8 +230,6 @@ namespace TAKUZU
                 string chnLignes, chnColonnes;
                 var grilleligne = new List<string>();
 				var grillecolonne = new List<string>();
-				var grilleEliminee = new List<short>();
-				var grilleAheance = new List<short>();
 
 				for (short i = 0; i <= taille - 1; i++)
 				{
@@ -254,7 +251,6 @@ namespace TAKUZU
 					if (!chnLignes.Contains(" "))
 					{
 						grilleligne.Add(chnLignes);
-						grilleEliminee.Add(Convert.ToInt16(i + 1));
 					}
 					if (!chnColonnes.Contains(" "))
 					{
@@ -437,7 +433,6 @@ namespace TAKUZU
 			try
 			{
 				combinaisons = new List<string>();
-				combinaisons.Clear();
 				string texte;
 				for (short i = 0; i <= nbcombinaisons - 1; i++)
 				{
@@ -487,7 +482,6 @@ namespace TAKUZU
 					combinaisons.RemoveAt(rndigit);
 					raz = false;
 					incorrectes = new List<string>();
-					incorrectes.Clear();
 					// From the third row on, a candidate must keep every partial column valid.
 					// Candidates that fail are parked in incorrectes and removed from the pool for
 					// this row only.
@@ -503,7 +497,6 @@ namespace TAKUZU
 							}
 						}
 						incorrectes = new List<string>();
-						incorrectes.Clear();
 						do
 						{
 							rndigit = Convert.ToInt16(alea.Next(0, combinaisons.Count));
@@ -528,7 +521,6 @@ namespace TAKUZU
 					if (lignes.Count == taille && !raz)
 					{
 						colonnes = new List<string>();
-						colonnes.Clear();
 						for (short M = 0; M <= taille - 1; M++)
 						{
 							colonne = "";
@@ -604,7 +596,7 @@ namespace TAKUZU
                     casesaleatoires.Add(i);
 				}
 				alea = new Random();
-				for (short i = 0; i <= Convert.ToInt16(nbCaseVide - 1); i++)
+				for (short i = 0; i <= nbCaseVide - 1; i++)
 				{
 					rndigit = Convert.ToInt16(alea.Next(0, casesaleatoires.Count));
 					casesjeu[casesaleatoires[rndigit]].LeText = " ";
@@ -652,7 +644,7 @@ namespace TAKUZU
 						// covers every cell.
 						ss.LeText = x;
 					}
-					if (Convert.ToString(ss.LeText) == " ")
+					if (ss.LeText == " ")
 					{
 						caseVide = true;
 					}
@@ -1274,7 +1266,6 @@ namespace TAKUZU
 		/// </summary>
 		private void EcrireMessageInfo()
 		{
-			string str = string.Empty;
 			FormattedString fs = new FormattedString();
 			if (Fr)
 			{

@@ -1,11 +1,10 @@
-#pragma warning disable 1591
-
 using System;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace TAKUZU {
-	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute (global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-	public partial class MyButton : global::Xamarin.Forms.ContentView {
+	[XamlCompilation (XamlCompilationOptions.Compile)]
+	public partial class MyButton : ContentView {
 		
 		
 		/// <summary>
@@ -27,8 +26,7 @@ namespace TAKUZU {
 					this.Cliquer(this, e); 
 				}
 			};
-            var monTOS = Xamarin.Forms.Device.RuntimePlatform;
-            switch (monTOS)
+            switch (Device.RuntimePlatform)
             {
                 case Device.Android:
                     // Only Android gets the bundled font; other platforms keep the default label

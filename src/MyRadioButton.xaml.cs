@@ -1,11 +1,10 @@
-#pragma warning disable 1591
-
 using System;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace TAKUZU {
-	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute (global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-	public partial class MyRadioButton : global::Xamarin.Forms.ContentView {
+	[XamlCompilation (XamlCompilationOptions.Compile)]
+	public partial class MyRadioButton : ContentView {
 		
 		
 		public event EventHandler Cliquer;
